@@ -109,6 +109,10 @@ namespace TestStudioProject1
         [ClassInitialize()]
         public static void MyClassInitialize(TestContext testContext) { }
 
+        //Use TestInitialize to run code before running each test
+        [TestInitialize()]
+        public void MyTestInitialize() { Initialize(); }
+
         //Use TestCleanup to run code after each test has run
         [TestCleanup()]
         public void MyTestCleanup() { CleanUp(); }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using ArtOfTest.WebAii.Controls.HtmlControls;
 using ArtOfTest.WebAii.Silverlight;
 using ArtOfTest.WebAii.Wpf;
 
@@ -35,10 +36,9 @@ namespace ArtOfTest.WebAii.Core
         }
 
         // A XAML file stands in for the application's executable.
-        public WpfApplication LaunchNewApplication(string path)
+        public void LaunchNewApplication(string path)
         {
             ActiveApplication = new WpfApplication(XDocument.Load(path).Root);
-            return ActiveApplication;
         }
     }
 
@@ -108,7 +108,7 @@ namespace ArtOfTest.WebAii.Core
             return _apps;
         }
 
-        public int GetSilverlightAppIndex(ArtOfTest.WebAii.Controls.HtmlControls.HtmlControl control)
+        public int GetSilverlightAppIndex(HtmlControl control)
         {
             return _apps.FindIndex(app => app.Host == control.Element);
         }
@@ -123,7 +123,7 @@ namespace ArtOfTest.WebAii.Core
             _browser = browser;
         }
 
-        internal T Require<T>(string[] clauses) where T : ArtOfTest.WebAii.Controls.HtmlControls.HtmlControl, new()
+        internal T Require<T>(string[] clauses) where T : HtmlControl, new()
         {
             return new T { Element = FindEngine.Require(_browser.Document, clauses), OwnerBrowser = _browser };
         }

@@ -31,7 +31,7 @@ namespace ArtOfTest.WebAii.Silverlight
         {
             get
             {
-                return Find(app => app.Host.Parent != null && FindEngine.Attribute(app.Host.Parent, "id") == hostId);
+                return Find(app => FindEngine.Attribute(app.Host.Parent, "id") == hostId);
             }
         }
     }

@@ -22,6 +22,7 @@ namespace TestStudioProject1
                     method.Invoke(test, null);
                 }
             }
+            Console.WriteLine("Keys pressed: " + string.Join(", ", manager.Desktop.KeyBoard.PressedKeys));
             Console.WriteLine("Keys held down: " + string.Join(", ", manager.Desktop.KeyBoard.HeldKeys));
             Console.WriteLine(test.Applications.WpfApp1exe.MainWindow.Item0Scrollcontentpresenter.Text);
         }

@@ -38,6 +38,9 @@ namespace TestStudioProject1
             this.Manager.Desktop.KeyBoard.KeyDown(System.Windows.Forms.Keys.Control);
             this.Manager.Desktop.KeyBoard.KeyDown(System.Windows.Forms.Keys.A);
             this.Manager.Desktop.KeyBoard.KeyDown(System.Windows.Forms.Keys.Delete);
+            this.Manager.Desktop.KeyBoard.KeyUp(System.Windows.Forms.Keys.Delete);
+            this.Manager.Desktop.KeyBoard.KeyUp(System.Windows.Forms.Keys.A);
+            this.Manager.Desktop.KeyBoard.KeyUp(System.Windows.Forms.Keys.Control);
         }
     }
 

@@ -25,10 +25,11 @@ namespace TestStudioProject1
         }
 
         [TestMethod]
-        public void CodedStepPressesControlADelete()
+        public void CodedStepPressesAndReleasesControlADelete()
         {
             test.WpfTest_CodedStep();
-            CollectionAssert.AreEqual(new[] { Keys.Control, Keys.A, Keys.Delete }, manager.Desktop.KeyBoard.HeldKeys);
+            CollectionAssert.AreEqual(new[] { Keys.Control, Keys.A, Keys.Delete }, manager.Desktop.KeyBoard.PressedKeys);
+            CollectionAssert.AreEqual(new Keys[0], manager.Desktop.KeyBoard.HeldKeys);
         }
 
         [TestMethod]

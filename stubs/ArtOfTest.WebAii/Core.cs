@@ -52,7 +52,7 @@ namespace ArtOfTest.WebAii.Core
         public bool EnableSilverlight { get; set; }
     }
 
-    // A device stand-in: the keyboard records the keys held down, in order.
+    // A device stand-in: the keyboard records the keys pressed and those still held down, in order.
     public class Desktop
     {
         public KeyBoard KeyBoard { get; } = new KeyBoard();
@@ -60,11 +60,19 @@ namespace ArtOfTest.WebAii.Core
 
     public class KeyBoard
     {
+        public List<Keys> PressedKeys { get; } = new List<Keys>();
+
         public List<Keys> HeldKeys { get; } = new List<Keys>();
 
         public void KeyDown(Keys key)
         {
+            PressedKeys.Add(key);
             HeldKeys.Add(key);
+        }
+
+        public void KeyUp(Keys key)
+        {
+            HeldKeys.Remove(key);
         }
     }
 
